@@ -1,0 +1,48 @@
+using System;
+using Microsoft.CodeAnalysis;
+using Microsoft.CodeAnalysis.CSharp.Syntax;
+using ObteLin.ShimLayer.Common;
+
+namespace ObteLin.ShimLayer;
+
+/// <summary>
+/// Extension shims for AwaitExpressionSyntax that forward to methods looked up by name at runtime,
+/// so callers compile without those methods being declared on the referenced compiler.
+/// </summary>
+public static class AwaitExpressionSyntaxShimExtensions
+{
+    public static bool ContainsDirective(this AwaitExpressionSyntax wrappedInstance, int rawKind) =>
+        ContainsDirectiveAccessor(wrappedInstance, rawKind);
+
+    public static TNode FirstAncestorOrSelf<TNode, TArg>(this AwaitExpressionSyntax wrappedInstance, Func<TNode, TArg, bool> predicate, TArg argument, bool ascendOutOfTrivia) where TNode : SyntaxNode =>
+        FirstAncestorOrSelfAccessor_GenericStore<TNode, TArg>.FirstAncestorOrSelfAccessor(wrappedInstance, predicate, argument, ascendOutOfTrivia);
+
+    public static bool IsIncrementallyIdenticalTo(this AwaitExpressionSyntax wrappedInstance, SyntaxNode other) =>
+        IsIncrementallyIdenticalToAccessor(wrappedInstance, other);
+
+    private static readonly Type WrappedType = typeof(AwaitExpressionSyntax);
+
+    /// <summary>
+    /// Built once when the class is initialized and shared by every call; the delegate signature
+    /// must match the target's parameters.
+    /// </summary>
+    private static readonly Func<AwaitExpressionSyntax, int, bool> ContainsDirectiveAccessor =
+        AccessorFactory.CreateMethod<
+            Func<AwaitExpressionSyntax, int, bool>>(
+            WrappedType, "ContainsDirective");
+
+    /// <summary>
+    /// A generic nested class gets its own static field for each TNode and TArg pair, so each
+    /// closed delegate is built once on first use and then reused.
+    /// </summary>
+    private static class FirstAncestorOrSelfAccessor_GenericStore<TNode, TArg> where TNode : SyntaxNode
+    {
+        public static readonly Func<AwaitExpressionSyntax, Func<TNode, TArg, bool>, TArg, bool, TNode> FirstAncestorOrSelfAccessor =
+            AccessorFactory.CreateMethod<Func<AwaitExpressionSyntax, Func<TNode, TArg, bool>, TArg, bool, TNode>>(WrappedType, "FirstAncestorOrSelf", typeof(TNode), typeof(TArg));
+    }
+
+    private static readonly Func<AwaitExpressionSyntax, SyntaxNode, bool> IsIncrementallyIdenticalToAccessor =
+        AccessorFactory.CreateMethod<
+            Func<AwaitExpressionSyntax, SyntaxNode, bool>>(
+            WrappedType, "IsIncrementallyIdenticalTo");
+}
