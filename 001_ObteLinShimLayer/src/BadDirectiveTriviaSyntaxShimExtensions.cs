@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class BadDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.BadDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(BadDirectiveTriviaSyntax);
         /// <summary>
         /// Resolved in the type initializer; if CreateMethod throws, first use fails with a
         /// TypeInitializationException.

@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class DefineDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.DefineDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(DefineDirectiveTriviaSyntax);
         /// <summary>
         /// Created when the type initializer runs; if CreateMethod throws, that becomes a
         /// TypeInitializationException on first use.

@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class EndIfDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.EndIfDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(EndIfDirectiveTriviaSyntax);
         /// <summary>
         /// Built once, when the type initializer runs; if CreateMethod throws, that surfaces as a
         /// TypeInitializationException on first use of this class.

@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class EndRegionDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.EndRegionDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(EndRegionDirectiveTriviaSyntax);
         /// <summary>
         /// Resolved during type initialization; if CreateMethod throws here, it surfaces as a
         /// TypeInitializationException on first use.

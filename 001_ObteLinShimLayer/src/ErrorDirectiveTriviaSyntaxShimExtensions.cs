@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class ErrorDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.ErrorDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(ErrorDirectiveTriviaSyntax);
         /// <summary>
         /// Set up by the type initializer; if CreateMethod throws, any first use of this class
         /// fails with a TypeInitializationException.

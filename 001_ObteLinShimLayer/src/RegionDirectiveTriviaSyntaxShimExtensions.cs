@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class RegionDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.RegionDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(RegionDirectiveTriviaSyntax);
         /// <summary>
         /// Created when the type initializer runs; if CreateMethod throws, callers see a
         /// TypeInitializationException on first use.

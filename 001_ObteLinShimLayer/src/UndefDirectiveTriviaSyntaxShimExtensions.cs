@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class UndefDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.UndefDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(UndefDirectiveTriviaSyntax);
         /// <summary>
         /// Built during type initialization; if CreateMethod throws, callers get a
         /// TypeInitializationException on first use.

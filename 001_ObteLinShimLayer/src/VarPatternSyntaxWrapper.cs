@@ -318,8 +318,8 @@ public readonly struct VarPatternSyntaxWrapper : IWrapper, IEquatable<VarPattern
     /// <summary>
     /// Hands off to the node's extension helpers for checked conversions to related wrapper types.
     /// </summary>
-    public SyntaxNodeAs As => wrappedInstance.As();
-    public SyntaxNodeTo To => wrappedInstance.To();
+    public SyntaxNodeAs As => wrappedInstance.As;
+    public SyntaxNodeTo To => wrappedInstance.To;
 
     /// <summary>
     /// Null input gives a default wrapper rather than an exception, while a node of another type

@@ -12,7 +12,7 @@ namespace ObteLin.ShimLayer
     /// </summary>
     public static class WarningDirectiveTriviaSyntaxShimExtensions
     {
-        private static readonly Type WrappedType = typeof(Roslyn.WarningDirectiveTriviaSyntax);
+        private static readonly Type WrappedType = typeof(WarningDirectiveTriviaSyntax);
         /// <summary>
         /// Initialized with the type; if CreateMethod throws, the error appears as a
         /// TypeInitializationException the first time this class is used.

@@ -1,0 +1,37 @@
+namespace ObteLin.ShimLayer;
+
+/// <summary>
+/// Wraps a compiler-platform AnalyzerConfigOptionsProvider by reference, resolved by name at run
+/// time, so analyzer code compiles against compiler versions whose reference assemblies lack the
+/// type. A default instance holds null.
+/// </summary>
+public readonly struct AnalyzerConfigOptionsProviderWrapper : IWrapper
+{
+    private static readonly Type WrappedType = TypeRegister.LatestType("Microsoft.CodeAnalysis.Diagnostics.AnalyzerConfigOptionsProvider");
+    /// <summary>
+    /// Caches per runtime type whether it can be wrapped, so repeated IsInstance calls skip the
+    /// type test. It is concurrent because analyzers may run on several threads.
+    /// </summary>
+    private static readonly ConcurrentDictionary<Type, bool> CanWrapCache = new();
+    private readonly object wrappedInstance;
+
+    private AnalyzerConfigOptionsProviderWrapper(object wrappedInstance) =>
+        this.wrappedInstance = wrappedInstance;
+
+    public object WrappedInstance => wrappedInstance;
+    object IWrapper.WrappedInstance => wrappedInstance;
+
+    /// <summary>
+    /// Null input gives a default wrapper rather than an exception, while an instance of another
+    /// type throws InvalidCastException naming its runtime type.
+    /// </summary>
+    public static AnalyzerConfigOptionsProviderWrapper From(object instance) =>
+        instance is null
+            ? default
+            : IsInstance(instance)
+                ? new AnalyzerConfigOptionsProviderWrapper(instance)
+                : throw new InvalidCastException($"Cannot cast '{instance.GetType().FullName}' to 'Microsoft.CodeAnalysis.Diagnostics.AnalyzerConfigOptionsProvider'");
+
+    public static bool IsInstance(object instance) =>
+        WrappedType.CanWrap(CanWrapCache, instance);
+}

@@ -1,0 +1,37 @@
+namespace ObteLin.ShimLayer;
+
+/// <summary>
+/// Wraps a ExpressionOrPatternSyntax node, whose type is resolved by name at run time, so the layer
+/// compiles against a compiler that may not define it. A default instance holds null. It declares
+/// no conversions: each derived wrapper declares both directions itself.
+/// </summary>
+public readonly struct ExpressionOrPatternSyntaxWrapper : IWrapper
+{
+    private static readonly Type WrappedType = TypeRegister.LatestType("Microsoft.CodeAnalysis.CSharp.Syntax.ExpressionOrPatternSyntax");
+    /// <summary>
+    /// Caches per runtime type whether it can be wrapped, so repeated IsInstance calls skip the
+    /// type test. It is concurrent because analyzers may run on several threads.
+    /// </summary>
+    private static readonly ConcurrentDictionary<Type, bool> CanWrapCache = new();
+    private readonly CSharpSyntaxNode wrappedInstance;
+
+    private ExpressionOrPatternSyntaxWrapper(CSharpSyntaxNode wrappedInstance) =>
+        this.wrappedInstance = wrappedInstance;
+
+    public CSharpSyntaxNode WrappedInstance => wrappedInstance;
+    object IWrapper.WrappedInstance => wrappedInstance;
+
+    /// <summary>
+    /// Null input gives a default wrapper rather than an exception, while an instance of another
+    /// type throws InvalidCastException naming its runtime type.
+    /// </summary>
+    public static ExpressionOrPatternSyntaxWrapper From(SyntaxNode instance) =>
+        instance is null
+            ? default
+            : IsInstance(instance)
+                ? new ExpressionOrPatternSyntaxWrapper((CSharpSyntaxNode)instance)
+                : throw new InvalidCastException($"Cannot cast '{instance.GetType().FullName}' to 'Microsoft.CodeAnalysis.CSharp.Syntax.ExpressionOrPatternSyntax'");
+
+    public static bool IsInstance(SyntaxNode instance) =>
+        WrappedType.CanWrap(CanWrapCache, instance);
+}

@@ -1,0 +1,16 @@
+global using System;
+global using System.Collections.Concurrent;
+global using System.Collections.Generic;
+global using System.Collections.Immutable;
+global using System.Diagnostics.CodeAnalysis;
+global using System.IO;
+global using System.Text;
+global using System.Threading;
+global using Microsoft.CodeAnalysis;
+global using Microsoft.CodeAnalysis.CSharp;
+global using Microsoft.CodeAnalysis.CSharp.Syntax;
+global using Microsoft.CodeAnalysis.Text;
+global using Microsoft.CodeAnalysis.Operations;
+global using Microsoft.CodeAnalysis.FlowAnalysis;
+global using ObteLin.ShimLayer.Common;
+global using ObteLin.ShimLayer.Extensions;
