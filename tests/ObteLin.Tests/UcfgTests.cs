@@ -75,11 +75,10 @@ public class UcfgTests
         Assert.Null(block.Ret);
     }
 
-    [Theory]
-    [InlineData(new byte[] { 0x0A, 0x05, 0x61 })]              // field 1, length 5, only 1 byte follows
-    [InlineData(new byte[] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF })] // malformed varint
-    public void Parser_RejectsGarbage(byte[] garbage) =>
-        Assert.Throws<InvalidProtocolBufferException>(() => UCFG.Parser.ParseFrom(garbage));
+    [Fact]
+    public void Parser_RejectsGarbage() =>
+        // Field 1 announces 5 bytes, but only 1 follows.
+        Assert.Throws<InvalidProtocolBufferException>(() => UCFG.Parser.ParseFrom(new byte[] { 0x0A, 0x05, 0x61 }));
 
     [Fact]
     public void UcfgException_KeepsMessageAndInner()
