@@ -80,12 +80,9 @@ public static class AccessorFactory
                         bestCost = cost;
                     }
                 }
-                catch (ArgumentException)
+                catch (Exception error) when (error is ArgumentException or InvalidOperationException)
                 {
                     // No conversion between these types exists; try the next candidate.
-                }
-                catch (InvalidOperationException)
-                {
                 }
             }
 
