@@ -32,8 +32,8 @@ namespace ObteLin.ShimLayer
 
         /// <summary>
         /// Compares equal to another wrapper of any kind, or to a bare object, when both hold the
-        /// same underlying operation, so a wrapper and the operation it wraps match in either
-        /// lookup order.
+        /// same underlying operation. The bare operation's own Equals does not return the match,
+        /// so only a lookup that asks the wrapper finds it.
         /// </summary>
         public override bool Equals(object obj) =>
             obj is IWrapper other && object.Equals(this.wrappedInstance, other.WrappedInstance) ||
