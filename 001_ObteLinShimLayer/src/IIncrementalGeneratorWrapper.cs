@@ -32,8 +32,8 @@ namespace ObteLin.ShimLayer
         Object IWrapper.WrappedInstance => this.WrappedInstance;
         public override Int32 GetHashCode() => this.wrappedInstance?.GetHashCode() ?? 0;
         /// <summary>
-        /// A wrapper equals another wrapper or the raw object when the held instances are equal, so
-        /// mixed comparisons stay symmetric with the raw value.
+        /// A wrapper equals another wrapper or the raw object when the held instances are equal; the
+        /// raw object's own Equals does not match the wrapper back.
         /// </summary>
         public override Boolean Equals(Object obj) => obj is IWrapper wrapper && Object.Equals(this.wrappedInstance, wrapper.WrappedInstance) || Object.Equals(this.wrappedInstance, obj);
         public Boolean Equals(IIncrementalGeneratorWrapper other) => Object.Equals(this.wrappedInstance, other.wrappedInstance);

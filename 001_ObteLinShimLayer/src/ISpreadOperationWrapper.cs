@@ -79,7 +79,7 @@ namespace ObteLin.ShimLayer
         public override int GetHashCode() => WrappedInstance?.GetHashCode() ?? 0;
         /// <summary>
         /// Compares equal to any wrapper holding the same operation, and also to the bare operation
-        /// itself, so a wrapper and its operation can be matched either way round.
+        /// itself; the bare operation's own Equals does not match the wrapper back.
         /// </summary>
         public override bool Equals(object obj) =>
             obj is IWrapper wrapper && Equals(WrappedInstance, wrapper.WrappedInstance)

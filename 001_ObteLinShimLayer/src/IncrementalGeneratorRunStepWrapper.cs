@@ -36,7 +36,7 @@ namespace ObteLin.ShimLayer
 
         /// <summary>
         /// Compares equal to another wrapper over the same instance, or to the bare instance
-        /// itself, so a wrapper and its raw object match either way.
+        /// itself; the raw object's own Equals does not match the wrapper back.
         /// </summary>
         public override bool Equals(object obj) => (obj is IWrapper wrapper && object.Equals(this.wrappedInstance, wrapper.WrappedInstance))
             || object.Equals(this.wrappedInstance, obj);

@@ -67,8 +67,8 @@ namespace ObteLin.ShimLayer
         public override bool Equals(object obj)
         {
             // Compares against another wrapper of any kind by its wrapped object, or directly
-            // against a raw operation. This keeps equality symmetric with the unwrapped instance,
-            // and two default wrappers compare equal.
+            // against a raw operation, whose own Equals does not match the wrapper back. Two
+            // default wrappers compare equal.
             return obj is IWrapper wrapper && Equals(wrappedInstance, wrapper.WrappedInstance) || Equals(wrappedInstance, obj);
         }
 
