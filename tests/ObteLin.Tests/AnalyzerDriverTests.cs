@@ -9,7 +9,7 @@ using ObteLin.ShimLayer;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// J25 and J26: shims read inside callbacks of the real analyzer driver, each compared with Roslyn's own member.
+/// Shims read inside callbacks of the real analyzer driver, each compared with Roslyn's own member.
 /// </summary>
 public class AnalyzerDriverTests
 {

@@ -8,7 +8,7 @@ using ShimModelOptions = ObteLin.ShimLayer.SemanticModelOptions;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// J23 compilation queries, symbol factories and options; J24 command line and error log.
+/// Compilation queries, symbol factories and options; command line and error log.
 /// </summary>
 public class CompilationTests
 {

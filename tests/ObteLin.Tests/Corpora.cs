@@ -1,11 +1,11 @@
 namespace ObteLin.Tests;
 
 /// <summary>
-/// The two inputs of the jobs: B1 holds every syntax-wrapper kind, B2 the operation kinds.
+/// The two test inputs: SyntaxSource holds every syntax-wrapper kind, OperationSource the operation kinds.
 /// </summary>
 internal static class Corpora
 {
-    public const string B1 = """
+    public const string SyntaxSource = """
 #!/usr/bin/env dotnet
 #nullable enable
 global using System;
@@ -49,7 +49,7 @@ class C(int p) where T : class?
 }
 """;
 
-    public const string B2 = """
+    public const string OperationSource = """
 using System;
 using System.Collections.Generic;
 using System.Linq;

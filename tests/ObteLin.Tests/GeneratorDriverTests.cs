@@ -1,4 +1,4 @@
-#pragma warning disable RSEXPERIMENTAL004, RS1042 // host outputs are experimental; the v1 receiver is deprecated but is what J27 exercises
+#pragma warning disable RSEXPERIMENTAL004, RS1042 // host outputs are experimental; the v1 receiver is deprecated but is what the v1 generator test exercises
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.CSharp;
 using ObteLin.ShimLayer;
@@ -6,7 +6,7 @@ using ObteLin.ShimLayer;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// J27–J29: generators written against the wrappers, run by the real generator driver and by the wrapped one.
+/// Generators written against the wrappers, run by the real generator driver and by the wrapped one.
 /// </summary>
 public class GeneratorDriverTests
 {

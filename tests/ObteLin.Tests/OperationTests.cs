@@ -11,13 +11,13 @@ using FlowGraph = Microsoft.CodeAnalysis.FlowAnalysis.ControlFlowGraph;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// B2 compiled once, with every operation reachable from its syntax and from the flow graphs of its
+/// OperationSource compiled once, with every operation reachable from its syntax and from the flow graphs of its
 /// method bodies.
 /// </summary>
-internal static class B2
+internal static class OperationSample
 {
     public static readonly (CSharpCompilation Compilation, SemanticModel Model, SyntaxNode Root) Compiled =
-        TestCompilation.Compile(Corpora.B2 + "\nclass Y { void N() { System.Collections.Immutable.ImmutableArray<int> ia = [1, 2]; } }");
+        TestCompilation.Compile(Corpora.OperationSource + "\nclass Y { void N() { System.Collections.Immutable.ImmutableArray<int> ia = [1, 2]; } }");
 
     public static readonly IOperation[] Operations = Compiled.Root.DescendantNodes()
         .Select(node => Compiled.Model.GetOperation(node))
@@ -72,8 +72,8 @@ public class OperationClassificationTests
             var wrapper = Nullable.GetUnderlyingType(method.ReturnType) ?? method.ReturnType;
             var kind = method.Name.StartsWith("To") ? method.Name[2..] : method.Name[6..];
             Assert.Equal($"I{kind}OperationWrapper", wrapper.Name);
-            var roslyn = B2.Wrappers.Single(w => w.Wrapper == wrapper).Wrapped;
-            foreach (var operation in B2.Operations)
+            var roslyn = OperationSample.Wrappers.Single(w => w.Wrapper == wrapper).Wrapped;
+            foreach (var operation in OperationSample.Operations)
             {
                 var expected = roslyn.IsInstanceOfType(operation);
                 if (method.Name.StartsWith("To") && !expected)
@@ -113,12 +113,12 @@ public class OperationClassificationTests
     {
         var compared = 0;
         var recorder = new Recorder();
-        foreach (var (wrapper, roslyn) in B2.Wrappers)
+        foreach (var (wrapper, roslyn) in OperationSample.Wrappers)
         {
             var from = wrapper.GetMethod("From", [typeof(IOperation)]);
             var accept = wrapper.GetMethod("Accept");
             var properties = wrapper.GetProperties().Where(p => p.Name != "WrappedInstance").ToArray();
-            foreach (var operation in B2.Operations.Where(roslyn.IsInstanceOfType))
+            foreach (var operation in OperationSample.Operations.Where(roslyn.IsInstanceOfType))
             {
                 var wrapped = from.Invoke(null, [operation]);
                 if (accept is not null)
@@ -176,23 +176,23 @@ public class OperationReferenceTests
     [Fact]
     public void CallsReferencesAndCreationsReadFromB2()
     {
-        var call = IInvocationOperationWrapper.From(B2.Op<InvocationExpressionSyntax>("M(p, 0, arr, r, o, n, buf, fp, str, disp, xs)"));
-        var collection = ICollectionExpressionOperationWrapper.From(B2.Op<CollectionExpressionSyntax>("[1, .. ar2]"));
+        var call = IInvocationOperationWrapper.From(OperationSample.Op<InvocationExpressionSyntax>("M(p, 0, arr, r, o, n, buf, fp, str, disp, xs)"));
+        var collection = ICollectionExpressionOperationWrapper.From(OperationSample.Op<CollectionExpressionSyntax>("[1, .. ar2]"));
 
         Assert.Equal(11, call.Arguments.Length);
         Assert.Equal("p", call.Arguments[0].Parameter.Name);
-        Assert.Equal("f", IFieldReferenceOperationWrapper.From(B2.Op<MemberAccessExpressionSyntax>("this.f")).Field.Name);
-        Assert.Single(IFunctionPointerInvocationOperationWrapper.From(B2.Op<InvocationExpressionSyntax>("fp(1)")).Arguments);
+        Assert.Equal("f", IFieldReferenceOperationWrapper.From(OperationSample.Op<MemberAccessExpressionSyntax>("this.f")).Field.Name);
+        Assert.Single(IFunctionPointerInvocationOperationWrapper.From(OperationSample.Op<InvocationExpressionSyntax>("fp(1)")).Arguments);
         Assert.Equal(2, collection.Elements.Length);
         Assert.True(ISpreadOperationWrapper.IsInstance(collection.Elements[1]));
-        Assert.NotNull(IWithOperationWrapper.From(B2.Op<WithExpressionSyntax>("r with { X = 2 }")).CloneMethod);
-        Assert.Contains(B2.Operations, ICollectionExpressionElementsPlaceholderOperationWrapper.IsInstance);
-        Assert.DoesNotContain(B2.Operations, o => ICollectionElementInitializerOperationWrapper.IsInstance(o) || IOmittedArgumentOperationWrapper.IsInstance(o) || IRaiseEventOperationWrapper.IsInstance(o));
+        Assert.NotNull(IWithOperationWrapper.From(OperationSample.Op<WithExpressionSyntax>("r with { X = 2 }")).CloneMethod);
+        Assert.Contains(OperationSample.Operations, ICollectionExpressionElementsPlaceholderOperationWrapper.IsInstance);
+        Assert.DoesNotContain(OperationSample.Operations, o => ICollectionElementInitializerOperationWrapper.IsInstance(o) || IOmittedArgumentOperationWrapper.IsInstance(o) || IRaiseEventOperationWrapper.IsInstance(o));
     }
 
     [Fact]
     public void FieldReferenceFromPropertyReferenceThrows() =>
-        Assert.Throws<InvalidCastException>(() => IFieldReferenceOperationWrapper.From(B2.Op<IdentifierNameSyntax>("P")));
+        Assert.Throws<InvalidCastException>(() => IFieldReferenceOperationWrapper.From(OperationSample.Op<IdentifierNameSyntax>("P")));
 }
 
 public class OperationValueTests
@@ -200,31 +200,31 @@ public class OperationValueTests
     [Fact]
     public void OperatorsConversionsAndStringsReadFromB2()
     {
-        var multiply = IBinaryOperationWrapper.From(B2.Op<BinaryExpressionSyntax>("p * 2"));
-        var conversion = IConversionOperationWrapper.From(B2.Op<CastExpressionSyntax>("(long)p"));
-        var interpolation = IInterpolationOperationWrapper.From(B2.Op<InterpolationSyntax>("{p,5:X}"));
-        var placeholders = B2.Operations.Where(IInterpolatedStringHandlerArgumentPlaceholderOperationWrapper.IsInstance).Select(IInterpolatedStringHandlerArgumentPlaceholderOperationWrapper.From);
-        var subpattern = IPropertySubpatternOperationWrapper.From(B2.Op<SubpatternSyntax>("X: > 1"));
+        var multiply = IBinaryOperationWrapper.From(OperationSample.Op<BinaryExpressionSyntax>("p * 2"));
+        var conversion = IConversionOperationWrapper.From(OperationSample.Op<CastExpressionSyntax>("(long)p"));
+        var interpolation = IInterpolationOperationWrapper.From(OperationSample.Op<InterpolationSyntax>("{p,5:X}"));
+        var placeholders = OperationSample.Operations.Where(IInterpolatedStringHandlerArgumentPlaceholderOperationWrapper.IsInstance).Select(IInterpolatedStringHandlerArgumentPlaceholderOperationWrapper.From);
+        var subpattern = IPropertySubpatternOperationWrapper.From(OperationSample.Op<SubpatternSyntax>("X: > 1"));
 
         Assert.True(IParameterReferenceOperationWrapper.IsInstance(multiply.LeftOperand));
         Assert.Equal(Shim.BinaryOperatorKind.Multiply, multiply.OperatorKind);
-        Assert.Equal(Shim.UnaryOperatorKind.Minus, IUnaryOperationWrapper.From(B2.Op<PrefixUnaryExpressionSyntax>("-p")).OperatorKind);
-        Assert.Equal(Shim.BinaryOperatorKind.Add, ICompoundAssignmentOperationWrapper.From(B2.Op<AssignmentExpressionSyntax>("local += 1")).OperatorKind);
-        Assert.Equal(0, ICoalesceOperationWrapper.From(B2.Op<BinaryExpressionSyntax>("n ?? 0")).WhenNull.ConstantValue.Value);
+        Assert.Equal(Shim.UnaryOperatorKind.Minus, IUnaryOperationWrapper.From(OperationSample.Op<PrefixUnaryExpressionSyntax>("-p")).OperatorKind);
+        Assert.Equal(Shim.BinaryOperatorKind.Add, ICompoundAssignmentOperationWrapper.From(OperationSample.Op<AssignmentExpressionSyntax>("local += 1")).OperatorKind);
+        Assert.Equal(0, ICoalesceOperationWrapper.From(OperationSample.Op<BinaryExpressionSyntax>("n ?? 0")).WhenNull.ConstantValue.Value);
         Assert.True(conversion.Conversion.IsImplicit && conversion.Conversion.IsNumeric);
         Assert.False(conversion.IsImplicit);
         Assert.Equal(5, interpolation.Alignment.ConstantValue.Value);
         Assert.Equal("X", interpolation.FormatString.ConstantValue.Value);
-        Assert.True(IInterpolatedStringAdditionOperationWrapper.IsInstance(B2.Op<BinaryExpressionSyntax>("$\"a{p}\" + $\"b{p}\"")));
+        Assert.True(IInterpolatedStringAdditionOperationWrapper.IsInstance(OperationSample.Op<BinaryExpressionSyntax>("$\"a{p}\" + $\"b{p}\"")));
         Assert.Contains(Shim.InterpolatedStringArgumentPlaceholderKind.CallsiteArgument, placeholders.Select(placeholder => placeholder.PlaceholderKind));
-        Assert.Equal("s", IUtf8StringOperationWrapper.From(B2.Op<LiteralExpressionSyntax>("\"s\"u8")).Value);
+        Assert.Equal("s", IUtf8StringOperationWrapper.From(OperationSample.Op<LiteralExpressionSyntax>("\"s\"u8")).Value);
         Assert.True(IRelationalPatternOperationWrapper.IsInstance(subpattern.Pattern.WrappedInstance));
-        Assert.True(IInvalidOperationWrapper.IsInstance(B2.Op<InvocationExpressionSyntax>("Undefined()")));
+        Assert.True(IInvalidOperationWrapper.IsInstance(OperationSample.Op<InvocationExpressionSyntax>("Undefined()")));
     }
 
     [Fact]
     public void SimpleAssignmentFromCompoundAssignmentThrows() =>
-        Assert.Throws<InvalidCastException>(() => ISimpleAssignmentOperationWrapper.From(B2.Op<AssignmentExpressionSyntax>("local += 1")));
+        Assert.Throws<InvalidCastException>(() => ISimpleAssignmentOperationWrapper.From(OperationSample.Op<AssignmentExpressionSyntax>("local += 1")));
 }
 
 public class OperationStatementTests
@@ -232,11 +232,11 @@ public class OperationStatementTests
     [Fact]
     public void StatementsAndDeclarationsReadFromB2()
     {
-        var tryOp = ITryOperationWrapper.From(B2.Op<TryStatementSyntax>("try { throw new Exception(); } catch (Exception e) when (e != null) { } finally { }"));
-        var cases = ISwitchOperationWrapper.From(B2.Compiled.Operation<SwitchStatementSyntax>()).Cases;
+        var tryOp = ITryOperationWrapper.From(OperationSample.Op<TryStatementSyntax>("try { throw new Exception(); } catch (Exception e) when (e != null) { } finally { }"));
+        var cases = ISwitchOperationWrapper.From(OperationSample.Compiled.Operation<SwitchStatementSyntax>()).Cases;
         var patternClause = (IPatternCaseClauseOperationWrapper)cases[1].Clauses[0];
-        var whileLoop = IWhileLoopOperationWrapper.From(B2.Op<WhileStatementSyntax>("while (p > 100) { p--; }"));
-        var labeled = ILabeledOperationWrapper.From(B2.Op<LabeledStatementSyntax>("lbl: ;"));
+        var whileLoop = IWhileLoopOperationWrapper.From(OperationSample.Op<WhileStatementSyntax>("while (p > 100) { p--; }"));
+        var labeled = ILabeledOperationWrapper.From(OperationSample.Op<LabeledStatementSyntax>("lbl: ;"));
 
         Assert.NotNull(Assert.Single(tryOp.Catches).Filter);
         Assert.NotNull(tryOp.Finally.WrappedInstance);
@@ -247,17 +247,17 @@ public class OperationStatementTests
         Assert.Throws<InvalidCastException>(() => (IDefaultCaseClauseOperationWrapper)cases[0].Clauses[0]);
         Assert.True(whileLoop.ConditionIsTop);
         Assert.Equal(Shim.LoopKind.While, whileLoop.LoopKind);
-        Assert.False(IWhileLoopOperationWrapper.From(B2.Compiled.Operation<DoStatementSyntax>()).ConditionIsTop);
-        Assert.Equal(Shim.LoopKind.ForEach, ILoopOperationWrapper.From(B2.Compiled.Operation<ForEachStatementSyntax>()).LoopKind);
-        Assert.True(IUsingDeclarationOperationWrapper.IsInstance(B2.Op<LocalDeclarationStatementSyntax>("using var u2 = disp;")));
-        Assert.Equal("P", IPropertyInitializerOperationWrapper.From(B2.Op<EqualsValueClauseSyntax>("= 1")).InitializedProperties[0].Name);
+        Assert.False(IWhileLoopOperationWrapper.From(OperationSample.Compiled.Operation<DoStatementSyntax>()).ConditionIsTop);
+        Assert.Equal(Shim.LoopKind.ForEach, ILoopOperationWrapper.From(OperationSample.Compiled.Operation<ForEachStatementSyntax>()).LoopKind);
+        Assert.True(IUsingDeclarationOperationWrapper.IsInstance(OperationSample.Op<LocalDeclarationStatementSyntax>("using var u2 = disp;")));
+        Assert.Equal("P", IPropertyInitializerOperationWrapper.From(OperationSample.Op<EqualsValueClauseSyntax>("= 1")).InitializedProperties[0].Name);
         Assert.True(IEmptyOperationWrapper.IsInstance(labeled.Operation));
     }
 
     [Fact]
     public void ForLoopFromWhileLoopThrowsAlsoThroughTheLoopDowncast()
     {
-        var whileLoop = B2.Op<WhileStatementSyntax>("while (p > 100) { p--; }");
+        var whileLoop = OperationSample.Op<WhileStatementSyntax>("while (p > 100) { p--; }");
 
         Assert.Throws<InvalidCastException>(() => IForLoopOperationWrapper.From(whileLoop));
         Assert.Throws<InvalidCastException>(() => (IForLoopOperationWrapper)ILoopOperationWrapper.From(whileLoop));

@@ -77,7 +77,7 @@ public class ParsingTests
     [Fact]
     public void LanguageVersionAndSyntaxFacts()
     {
-        var tuple = TestCompilation.Parse(Corpora.B1).GetRoot().Node<TupleExpressionSyntax>(t => t.ToString() == "(ni, this.Q)");
+        var tuple = TestCompilation.Parse(Corpora.SyntaxSource).GetRoot().Node<TupleExpressionSyntax>(t => t.ToString() == "(ni, this.Q)");
 
         Assert.True(LanguageVersionFactsEx.TryParse("15", out var version));
         Assert.Equal(LanguageVersion.CSharp15, version);

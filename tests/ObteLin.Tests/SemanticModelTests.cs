@@ -6,7 +6,7 @@ using ObteLin.ShimLayer;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// J21 semantic-model queries on newer syntax, J22 interceptable locations.
+/// Semantic-model queries on newer syntax, and interceptable locations.
 /// </summary>
 public class SemanticModelTests
 {

@@ -9,7 +9,7 @@ using ObteLin.ShimLayer;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// J18 type symbols, J19 member and local symbols, J20 container symbols and display formats.
+/// Type symbols, member and local symbols, container symbols and display formats.
 /// </summary>
 public class SymbolTests
 {

@@ -11,7 +11,7 @@ namespace ObteLin.Tests;
 
 public class SyntaxFactoryExTests
 {
-    private static readonly SyntaxNode[] Nodes = TestCompilation.Parse(Corpora.B1).GetRoot().DescendantNodesAndSelf().ToArray();
+    private static readonly SyntaxNode[] Nodes = TestCompilation.Parse(Corpora.SyntaxSource).GetRoot().DescendantNodesAndSelf().ToArray();
 
     [Fact]
     public void FactoriesBuildWhatRoslynBuilds()

@@ -8,10 +8,10 @@ namespace ObteLin.Tests;
 
 public class SyntaxShimTests
 {
-    private static readonly SyntaxNode B1 = TestCompilation.Parse(Corpora.B1).GetRoot();
+    private static readonly SyntaxNode SyntaxRoot = TestCompilation.Parse(Corpora.SyntaxSource).GetRoot();
 
     /// <summary>
-    /// The node kinds whose shimmed getters and builders B1 lacks; the bulk tests run over B1 and this.
+    /// The node kinds whose shimmed getters and builders SyntaxSource lacks; the bulk tests run over SyntaxSource and this.
     /// </summary>
     private const string Extra = """
         System.Console.WriteLine();
@@ -50,7 +50,7 @@ public class SyntaxShimTests
         }
         """;
 
-    private static readonly SyntaxNode[] Nodes = B1.DescendantNodesAndSelf(descendIntoTrivia: true)
+    private static readonly SyntaxNode[] Nodes = SyntaxRoot.DescendantNodesAndSelf(descendIntoTrivia: true)
         .Concat(TestCompilation.Parse(Extra).GetRoot().DescendantNodesAndSelf(descendIntoTrivia: true)).ToArray();
 
     private static IEnumerable<MethodInfo> ShimMethods(Func<MethodInfo, bool> predicate) =>
@@ -73,20 +73,20 @@ public class SyntaxShimTests
     [Fact]
     public void PropertyShimsReadNewerMembers()
     {
-        var breaks = B1.DescendantNodes().OfType<BreakStatementSyntax>().ToArray();
-        var usings = B1.DescendantNodes().OfType<UsingDirectiveSyntax>().ToArray();
+        var breaks = SyntaxRoot.DescendantNodes().OfType<BreakStatementSyntax>().ToArray();
+        var usings = SyntaxRoot.DescendantNodes().OfType<UsingDirectiveSyntax>().ToArray();
 
         Assert.Equal("L", BreakStatementSyntaxShimExtensions.get_Name(breaks.Single(b => b.ToString() == "break L;")).ToString());
         Assert.Null(BreakStatementSyntaxShimExtensions.get_Name(breaks.Single(b => b.ToString() == "break;")));
-        Assert.Single(ClassDeclarationSyntaxShimExtensions.get_ParameterList(B1.Node<ClassDeclarationSyntax>()).Parameters);
-        Assert.True(IdentifierNameSyntaxShimExtensions.get_IsNint(B1.Node<IdentifierNameSyntax>(n => n.ToString() == "nint")));
+        Assert.Single(ClassDeclarationSyntaxShimExtensions.get_ParameterList(SyntaxRoot.Node<ClassDeclarationSyntax>()).Parameters);
+        Assert.True(IdentifierNameSyntaxShimExtensions.get_IsNint(SyntaxRoot.Node<IdentifierNameSyntax>(n => n.ToString() == "nint")));
         Assert.Equal(SyntaxKind.GlobalKeyword, UsingDirectiveSyntaxShimExtensions.get_GlobalKeyword(usings[0]).Kind());
         Assert.Equal("int*", UsingDirectiveSyntaxShimExtensions.get_NamespaceOrType(usings[1]).ToString());
-        Assert.Equal(SyntaxKind.AwaitKeyword, ForEachStatementSyntaxShimExtensions.get_AwaitKeyword(B1.Node<ForEachStatementSyntax>()).Kind());
-        Assert.Single(LocalDeclarationStatementSyntaxShimExtensions.get_AttributeLists(B1.Node<LocalDeclarationStatementSyntax>(d => d.ToString().Contains("attributed"))));
-        Assert.Equal("{ 1 }", StackAllocArrayCreationExpressionSyntaxShimExtensions.get_Initializer(B1.Node<StackAllocArrayCreationExpressionSyntax>()).ToString());
-        Assert.Equal(SyntaxKind.CheckedKeyword, OperatorDeclarationSyntaxShimExtensions.get_CheckedKeyword(B1.Node<OperatorDeclarationSyntax>()).Kind());
-        Assert.Equal(SyntaxKind.QuestionToken, ClassOrStructConstraintSyntaxShimExtensions.get_QuestionToken(B1.Node<ClassOrStructConstraintSyntax>()).Kind());
+        Assert.Equal(SyntaxKind.AwaitKeyword, ForEachStatementSyntaxShimExtensions.get_AwaitKeyword(SyntaxRoot.Node<ForEachStatementSyntax>()).Kind());
+        Assert.Single(LocalDeclarationStatementSyntaxShimExtensions.get_AttributeLists(SyntaxRoot.Node<LocalDeclarationStatementSyntax>(d => d.ToString().Contains("attributed"))));
+        Assert.Equal("{ 1 }", StackAllocArrayCreationExpressionSyntaxShimExtensions.get_Initializer(SyntaxRoot.Node<StackAllocArrayCreationExpressionSyntax>()).ToString());
+        Assert.Equal(SyntaxKind.CheckedKeyword, OperatorDeclarationSyntaxShimExtensions.get_CheckedKeyword(SyntaxRoot.Node<OperatorDeclarationSyntax>()).Kind());
+        Assert.Equal(SyntaxKind.QuestionToken, ClassOrStructConstraintSyntaxShimExtensions.get_QuestionToken(SyntaxRoot.Node<ClassOrStructConstraintSyntax>()).Kind());
     }
 
     /// <summary>
@@ -169,11 +169,11 @@ public class SyntaxShimTests
     [Fact]
     public void NodeUtilitiesWork()
     {
-        var methods = B1.DescendantNodes().OfType<MethodDeclarationSyntax>().ToArray();
+        var methods = SyntaxRoot.DescendantNodes().OfType<MethodDeclarationSyntax>().ToArray();
         var literal = methods[0].DescendantNodes().OfType<LiteralExpressionSyntax>().First();
 
         Assert.True(MethodDeclarationSyntaxShimExtensions.ContainsDirective(methods[0], (int)SyntaxKind.IfDirectiveTrivia));
-        Assert.False(PropertyDeclarationSyntaxShimExtensions.ContainsDirective(B1.Node<PropertyDeclarationSyntax>(), (int)SyntaxKind.IfDirectiveTrivia));
+        Assert.False(PropertyDeclarationSyntaxShimExtensions.ContainsDirective(SyntaxRoot.Node<PropertyDeclarationSyntax>(), (int)SyntaxKind.IfDirectiveTrivia));
         Assert.Same(methods[0], LiteralExpressionSyntaxShimExtensions.FirstAncestorOrSelf<MethodDeclarationSyntax, string>(literal, (m, name) => m.Identifier.Text == name, "M", false));
         Assert.Null(LiteralExpressionSyntaxShimExtensions.FirstAncestorOrSelf<MethodDeclarationSyntax, string>(literal, (m, name) => m.Identifier.Text == name, "M2", false));
         Assert.True(MethodDeclarationSyntaxShimExtensions.IsIncrementallyIdenticalTo(methods[0], methods[0]));

@@ -8,7 +8,7 @@ namespace ObteLin.Tests;
 
 public class SyntaxVisitorTests
 {
-    private static readonly SyntaxNode B1 = TestCompilation.Parse(Corpora.B1).GetRoot();
+    private static readonly SyntaxNode SyntaxRoot = TestCompilation.Parse(Corpora.SyntaxSource).GetRoot();
 
     private sealed class CountingWalker : CSharpSyntaxWalker
     {
@@ -33,10 +33,10 @@ public class SyntaxVisitorTests
     public void ShimsReachTheCallersOverrides()
     {
         var walker = new CountingWalker();
-        var tuple = B1.Node<TupleExpressionSyntax>();
+        var tuple = SyntaxRoot.Node<TupleExpressionSyntax>();
 
-        CSharpSyntaxWalkerShimExtensions.VisitVarPattern(walker, VarPatternSyntaxWrapper.From(B1.Node<VarPatternSyntax>()));
-        CSharpSyntaxWalkerShimExtensions.VisitRecordDeclaration(walker, RecordDeclarationSyntaxWrapper.From(B1.Node<RecordDeclarationSyntax>()));
+        CSharpSyntaxWalkerShimExtensions.VisitVarPattern(walker, VarPatternSyntaxWrapper.From(SyntaxRoot.Node<VarPatternSyntax>()));
+        CSharpSyntaxWalkerShimExtensions.VisitRecordDeclaration(walker, RecordDeclarationSyntaxWrapper.From(SyntaxRoot.Node<RecordDeclarationSyntax>()));
 
         Assert.Equal(1, walker.VarPatterns);
         Assert.Equal(1, walker.Records);
@@ -64,7 +64,7 @@ public class SyntaxVisitorTests
     }
 
     /// <summary>
-    /// Each Visit shim against the receiver's own Visit method, for every B1 node its wrapper takes:
+    /// Each Visit shim against the receiver's own Visit method, for every SyntaxSource node its wrapper takes:
     /// the visitor logs the same nodes, the walker the same walk, the rewriter the same result.
     /// </summary>
     [Fact]
@@ -72,7 +72,7 @@ public class SyntaxVisitorTests
     {
         var failures = new List<string>();
         var compared = 0;
-        var nodes = B1.DescendantNodesAndSelf(descendIntoTrivia: true).ToArray();
+        var nodes = SyntaxRoot.DescendantNodesAndSelf(descendIntoTrivia: true).ToArray();
         foreach (var shim in new[] { typeof(CSharpSyntaxVisitorShimExtensions), typeof(CSharpSyntaxWalkerShimExtensions), typeof(CSharpSyntaxRewriterShimExtensions) }
             .SelectMany(type => type.GetMethods(BindingFlags.Public | BindingFlags.Static)))
         {

@@ -7,12 +7,12 @@ using ObteLin.ShimLayer.Common;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// J0 on the syntax side, and J1 (patterns, designations, tuples), J2 (newer declarations and
-/// expressions), J3 (directive trivia), each checked against the real Roslyn 5.12 member over B1.
+/// The syntax wrappers: their contract, and patterns, designations, tuples, newer declarations and
+/// expressions, and directive trivia, each checked against the real Roslyn 5.12 member over SyntaxRoot.
 /// </summary>
 public class SyntaxWrapperTests
 {
-    private static readonly SyntaxNode B1 = TestCompilation.Parse(Corpora.B1).GetRoot();
+    private static readonly SyntaxNode SyntaxRoot = TestCompilation.Parse(Corpora.SyntaxSource).GetRoot();
 
     private static readonly Type[] SyntaxWrappers =
     [
@@ -24,12 +24,12 @@ public class SyntaxWrapperTests
         typeof(LineDirectivePositionSyntaxWrapper), typeof(LineOrSpanDirectiveTriviaSyntaxWrapper), typeof(LineSpanDirectiveTriviaSyntaxWrapper), typeof(NullableDirectiveTriviaSyntaxWrapper),
     ];
 
-    private static T Node<T>(string text) where T : SyntaxNode => B1.Node<T>(node => node.ToString() == text);
+    private static T Node<T>(string text) where T : SyntaxNode => SyntaxRoot.Node<T>(node => node.ToString() == text);
 
     [Fact]
     public void EverySyntaxWrapperMatchesItsNodeTypeOverB1()
     {
-        var nodes = B1.DescendantNodesAndSelf(descendIntoTrivia: true).ToList();
+        var nodes = SyntaxRoot.DescendantNodesAndSelf(descendIntoTrivia: true).ToList();
         var faults = new List<string>();
         foreach (var wrapper in SyntaxWrappers)
         {
@@ -44,16 +44,16 @@ public class SyntaxWrapperTests
     [Fact]
     public void PatternDesignationAndTupleWrappersReadAndRebuild()
     {
-        var varPattern = B1.Node<VarPatternSyntax>();
+        var varPattern = SyntaxRoot.Node<VarPatternSyntax>();
         var pair = Node<TupleExpressionSyntax>("(1, 2)");
 
         Assert.Same(varPattern.Designation, VarPatternSyntaxWrapper.From(varPattern).Designation.WrappedInstance);
         Assert.Equal("v", VarPatternSyntaxWrapper.From(varPattern).Designation.WrappedInstance.ToString());
-        Assert.True(UnaryPatternSyntaxWrapper.From(B1.Node<UnaryPatternSyntax>()).OperatorToken.IsKind(SyntaxKind.NotKeyword));
-        Assert.Equal("int", TypePatternSyntaxWrapper.From(B1.Node<TypePatternSyntax>()).Type.ToString());
-        Assert.Equal("(", ParenthesizedPatternSyntaxWrapper.From(B1.Node<ParenthesizedPatternSyntax>()).OpenParenToken.Text);
-        Assert.Equal("[", ListPatternSyntaxWrapper.From(B1.Node<ListPatternSyntax>()).OpenBracketToken.Text);
-        Assert.Equal("i > 0", WhenClauseSyntaxWrapper.From(B1.Node<WhenClauseSyntax>()).Condition.ToString());
+        Assert.True(UnaryPatternSyntaxWrapper.From(SyntaxRoot.Node<UnaryPatternSyntax>()).OperatorToken.IsKind(SyntaxKind.NotKeyword));
+        Assert.Equal("int", TypePatternSyntaxWrapper.From(SyntaxRoot.Node<TypePatternSyntax>()).Type.ToString());
+        Assert.Equal("(", ParenthesizedPatternSyntaxWrapper.From(SyntaxRoot.Node<ParenthesizedPatternSyntax>()).OpenParenToken.Text);
+        Assert.Equal("[", ListPatternSyntaxWrapper.From(SyntaxRoot.Node<ListPatternSyntax>()).OpenBracketToken.Text);
+        Assert.Equal("i > 0", WhenClauseSyntaxWrapper.From(SyntaxRoot.Node<WhenClauseSyntax>()).Condition.ToString());
         Assert.Equal(2, TupleExpressionSyntaxWrapper.From(pair).Arguments.Count);
         var grown = TupleExpressionSyntaxWrapper.From(pair).AddArguments(SyntaxFactory.Argument(SyntaxFactory.ParseExpression("3")));
         Assert.Equal(3, grown.Arguments.Count);
@@ -66,7 +66,7 @@ public class SyntaxWrapperTests
     [Fact]
     public void VarPatternFromTypePatternThrows()
     {
-        var typePattern = B1.Node<TypePatternSyntax>();
+        var typePattern = SyntaxRoot.Node<TypePatternSyntax>();
 
         var error = Assert.Throws<InvalidCastException>(() => VarPatternSyntaxWrapper.From(typePattern));
         Assert.Equal($"Cannot cast '{typeof(TypePatternSyntax).FullName}' to '{typeof(VarPatternSyntax).FullName}'", error.Message);
@@ -78,7 +78,7 @@ public class SyntaxWrapperTests
     [Fact]
     public void SeparatedListReadFromOneNodeRebuildsAnother()
     {
-        var node = B1.Node<ListPatternSyntax>();
+        var node = SyntaxRoot.Node<ListPatternSyntax>();
         var source = ListPatternSyntaxWrapper.From(node);
 
         var rebuilt = ListPatternSyntaxWrapper.From(SyntaxFactory.ListPattern()).WithPatterns(source.Patterns);
@@ -91,18 +91,18 @@ public class SyntaxWrapperTests
     [Fact]
     public void NewerDeclarationAndExpressionWrappersRead()
     {
-        var union = B1.Node<UnionDeclarationSyntax>();
-        var baseType = PrimaryConstructorBaseTypeSyntaxWrapper.From(B1.Node<PrimaryConstructorBaseTypeSyntax>());
+        var union = SyntaxRoot.Node<UnionDeclarationSyntax>();
+        var baseType = PrimaryConstructorBaseTypeSyntaxWrapper.From(SyntaxRoot.Node<PrimaryConstructorBaseTypeSyntax>());
 
         Assert.Same(union.ParameterList, UnionDeclarationSyntaxWrapper.From(union).ParameterList);
         Assert.Equal("(int, string)", UnionDeclarationSyntaxWrapper.From(union).ParameterList.ToString());
         Assert.Equal("R", baseType.Type.ToString());
         Assert.Single(baseType.ArgumentList.Arguments);
-        Assert.Equal("Local", LocalFunctionStatementSyntaxWrapper.From(B1.Node<LocalFunctionStatementSyntax>()).Identifier.Text);
-        Assert.True(ThrowExpressionSyntaxWrapper.From(B1.Node<ThrowExpressionSyntax>()).ThrowKeyword.IsKind(SyntaxKind.ThrowKeyword));
-        Assert.Single(WithExpressionSyntaxWrapper.From(B1.Node<WithExpressionSyntax>()).Initializer.Expressions);
-        Assert.Equal("*ptr", UnsafeExpressionSyntaxWrapper.From(B1.Node<UnsafeExpressionSyntax>()).Expression.ToString());
-        Assert.Equal("(capacity: 2)", WithElementSyntaxWrapper.From(B1.Node<WithElementSyntax>()).ArgumentList.ToString());
+        Assert.Equal("Local", LocalFunctionStatementSyntaxWrapper.From(SyntaxRoot.Node<LocalFunctionStatementSyntax>()).Identifier.Text);
+        Assert.True(ThrowExpressionSyntaxWrapper.From(SyntaxRoot.Node<ThrowExpressionSyntax>()).ThrowKeyword.IsKind(SyntaxKind.ThrowKeyword));
+        Assert.Single(WithExpressionSyntaxWrapper.From(SyntaxRoot.Node<WithExpressionSyntax>()).Initializer.Expressions);
+        Assert.Equal("*ptr", UnsafeExpressionSyntaxWrapper.From(SyntaxRoot.Node<UnsafeExpressionSyntax>()).Expression.ToString());
+        Assert.Equal("(capacity: 2)", WithElementSyntaxWrapper.From(SyntaxRoot.Node<WithElementSyntax>()).ArgumentList.ToString());
     }
 
     /// <summary>
@@ -111,7 +111,7 @@ public class SyntaxWrapperTests
     [Fact]
     public void UnionFromClassDeclarationThrows()
     {
-        var classDeclaration = B1.Node<ClassDeclarationSyntax>();
+        var classDeclaration = SyntaxRoot.Node<ClassDeclarationSyntax>();
 
         Assert.False(UnionDeclarationSyntaxWrapper.IsInstance(classDeclaration));
         Assert.Throws<InvalidCastException>(() => UnionDeclarationSyntaxWrapper.From(classDeclaration));
@@ -120,21 +120,21 @@ public class SyntaxWrapperTests
     [Fact]
     public void LineSpanAndNullableDirectivesRead()
     {
-        var span = LineSpanDirectiveTriviaSyntaxWrapper.From(B1.Node<LineSpanDirectiveTriviaSyntax>());
+        var span = LineSpanDirectiveTriviaSyntaxWrapper.From(SyntaxRoot.Node<LineSpanDirectiveTriviaSyntax>());
 
         Assert.Equal("1", span.Start.Line.Text);
         Assert.Equal("10", span.End.Character.Text);
         Assert.Equal("5", span.CharacterOffset.Text);
         Assert.Equal("a.cs", span.File.ValueText);
         Assert.True(LineOrSpanDirectiveTriviaSyntaxWrapper.IsInstance(span.WrappedInstance));
-        Assert.True(LineOrSpanDirectiveTriviaSyntaxWrapper.IsInstance(B1.Node<LineDirectiveTriviaSyntax>()));
-        Assert.True(NullableDirectiveTriviaSyntaxWrapper.From(B1.Node<NullableDirectiveTriviaSyntax>()).SettingToken.IsKind(SyntaxKind.EnableKeyword));
+        Assert.True(LineOrSpanDirectiveTriviaSyntaxWrapper.IsInstance(SyntaxRoot.Node<LineDirectiveTriviaSyntax>()));
+        Assert.True(NullableDirectiveTriviaSyntaxWrapper.From(SyntaxRoot.Node<NullableDirectiveTriviaSyntax>()).SettingToken.IsKind(SyntaxKind.EnableKeyword));
     }
 
     [Fact]
     public void LineSpanFromLineDefaultThrows()
     {
-        var lineDefault = B1.Node<LineDirectiveTriviaSyntax>();
+        var lineDefault = SyntaxRoot.Node<LineDirectiveTriviaSyntax>();
 
         Assert.Throws<InvalidCastException>(() => LineSpanDirectiveTriviaSyntaxWrapper.From(lineDefault));
     }

@@ -8,7 +8,7 @@ using ObteLin.ShimLayer;
 namespace ObteLin.Tests;
 
 /// <summary>
-/// J0 on the operation side: every operation wrapper against the Roslyn interface of its name over B2,
+/// Every operation wrapper against the Roslyn interface of its name over OperationSource,
 /// the conversions between wrappers, and the checks of From.
 /// </summary>
 public class WrapperContractTests
@@ -18,7 +18,7 @@ public class WrapperContractTests
 
     private static readonly Lazy<List<IOperation>> B2Operations = new(() =>
     {
-        var (_, model, root) = TestCompilation.Compile(Corpora.B2);
+        var (_, model, root) = TestCompilation.Compile(Corpora.OperationSource);
         return root.DescendantNodesAndSelf().Select(node => model.GetOperation(node)).Where(operation => operation is not null)
             .SelectMany(operation => OperationExtensions.DescendantsAndSelf(operation)).Distinct().ToList();
     });
@@ -118,7 +118,7 @@ public class WrapperContractTests
     {
         var driver = CSharpGeneratorDriver.Create(Array.Empty<ISourceGenerator>());
         var walker = new Walker();
-        var nodes = TestCompilation.Parse(Corpora.B1).GetRoot().DescendantNodesAndSelf(descendIntoTrivia: true);
+        var nodes = TestCompilation.Parse(Corpora.SyntaxSource).GetRoot().DescendantNodesAndSelf(descendIntoTrivia: true);
 
         Assert.Empty(ConversionFaults([.. B2Operations.Value, .. nodes, driver, walker]));
     }
