@@ -76,10 +76,9 @@ namespace ObteLin.ShimLayer
             }
             else
             {
-                var type = instance.GetType();
                 // Any non-null object of the wrong type is rejected here, so a constructed wrapper
                 // never holds a foreign type.
-                throw new InvalidCastException("Cannot cast '" + type.FullName + "' to 'Microsoft.CodeAnalysis.ClosedDerivedTypeInfo'");
+                throw new InvalidCastException("Cannot cast '" + instance.GetType().FullName + "' to 'Microsoft.CodeAnalysis.ClosedDerivedTypeInfo'");
             }
         }
 

@@ -82,10 +82,9 @@ namespace ObteLin.ShimLayer
             }
             else
             {
-                var type = instance.GetType();
                 // Rejects any non-null object that is not an import scope, so wrappers only hold
                 // matching instances.
-                throw new InvalidCastException("Cannot cast '" + type.FullName + "' to 'Microsoft.CodeAnalysis.IImportScope'");
+                throw new InvalidCastException("Cannot cast '" + instance.GetType().FullName + "' to 'Microsoft.CodeAnalysis.IImportScope'");
             }
         }
 

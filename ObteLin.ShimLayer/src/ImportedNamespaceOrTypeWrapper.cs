@@ -72,10 +72,9 @@ namespace ObteLin.ShimLayer
             }
             else
             {
-                var type = instance.GetType();
                 // Any other non-null type throws, so constructed wrappers always hold a matching
                 // instance.
-                throw new InvalidCastException("Cannot cast '" + type.FullName + "' to 'Microsoft.CodeAnalysis.ImportedNamespaceOrType'");
+                throw new InvalidCastException("Cannot cast '" + instance.GetType().FullName + "' to 'Microsoft.CodeAnalysis.ImportedNamespaceOrType'");
             }
         }
 

@@ -72,10 +72,9 @@ namespace ObteLin.ShimLayer
             }
             else
             {
-                var type = instance.GetType();
                 // Any non-null object of another type throws, so a wrapper never holds a foreign
                 // instance.
-                throw new InvalidCastException("Cannot cast '" + type.FullName + "' to 'Microsoft.CodeAnalysis.ImportedXmlNamespace'");
+                throw new InvalidCastException("Cannot cast '" + instance.GetType().FullName + "' to 'Microsoft.CodeAnalysis.ImportedXmlNamespace'");
             }
         }
 

@@ -103,9 +103,8 @@ namespace ObteLin.ShimLayer
         public TNode FirstAncestorOrSelf<TNode, TArg>(Func<TNode, TArg, bool> predicate, TArg argument, bool ascendOutOfTrivia)
             where TNode : SyntaxNode
         {
-            var result = UnsafeExpressionSyntaxWrapper.FirstAncestorOrSelfAccessor_GenericStore<TNode, TArg>.FirstAncestorOrSelfAccessor(
+            return UnsafeExpressionSyntaxWrapper.FirstAncestorOrSelfAccessor_GenericStore<TNode, TArg>.FirstAncestorOrSelfAccessor(
                 this.wrappedInstance, predicate, argument, ascendOutOfTrivia);
-            return result;
         }
 
 
