@@ -72,7 +72,7 @@ namespace ObteLin.ShimLayer
         {
             // Hashes the wrapped node, not the struct, so the hash agrees with Equals below; a
             // default wrapper hashes to 0.
-            return ((object)wrappedInstance)?.GetHashCode() ?? 0;
+            return wrappedInstance?.GetHashCode() ?? 0;
         }
 
         public override bool Equals(object obj)

@@ -59,7 +59,7 @@ namespace ObteLin.ShimLayer
         public override int GetHashCode()
         {
             // Follows the node's own hash, so it stays consistent with the node-based Equals.
-            return ((object)wrappedInstance)?.GetHashCode() ?? 0;
+            return wrappedInstance?.GetHashCode() ?? 0;
         }
 
         public override bool Equals(object obj)

@@ -57,7 +57,7 @@ namespace ObteLin.ShimLayer
         public override int GetHashCode()
         {
             // Same hash as the node itself, to match Equals; 0 for a default wrapper.
-            return ((object)wrappedInstance)?.GetHashCode() ?? 0;
+            return wrappedInstance?.GetHashCode() ?? 0;
         }
 
         public override bool Equals(object obj)
