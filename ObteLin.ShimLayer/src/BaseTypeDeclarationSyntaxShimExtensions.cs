@@ -71,7 +71,7 @@ public static class BaseTypeDeclarationSyntaxShimExtensions
     private static class FirstAncestorOrSelfAccessor_GenericStore<TNode, TArg> where TNode : Microsoft.CodeAnalysis.SyntaxNode
     {
         /// <summary>
-        /// The delegate takes four arguments after the instance: the predicate, its argument, and
+        /// The delegate takes three arguments after the instance: the predicate, its argument, and
         /// the trivia flag, in that order. The slot order must match the target method's
         /// parameters, or binding fails.
         /// </summary>

@@ -202,7 +202,7 @@ namespace ObteLin.ShimLayer
     public static class LanguageVersionFactsEx
     {
         /// <summary>
-        /// This field must stay above lines 147 to 150, because those initializers read it.
+        /// This field must stay above the accessor fields below, because their initializers read it.
         /// </summary>
         static readonly Type WrappedType = TypeRegister.LatestType("Microsoft.CodeAnalysis.CSharp.LanguageVersionFacts", null);
         static readonly Func<LanguageVersion, LanguageVersion> MapSpecifiedToEffectiveVersionAccessor = AccessorFactory.CreateStaticMethod<Func<LanguageVersion, LanguageVersion>>(WrappedType, "MapSpecifiedToEffectiveVersion");

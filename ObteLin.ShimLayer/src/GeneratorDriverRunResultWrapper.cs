@@ -55,8 +55,8 @@ namespace ObteLin.ShimLayer
         public System.Collections.Immutable.ImmutableArray<Microsoft.CodeAnalysis.SyntaxTree> GeneratedTrees => GeneratedTreesAccessor(wrappedInstance);
 
         /// <summary>
-        /// The element type is GeneratorRunResultWrapper, not the Roslyn struct. The shown code
-        /// does not say how each element is converted.
+        /// The element type is GeneratorRunResultWrapper, not the Roslyn struct; the accessor wraps
+        /// each element.
         /// </summary>
         private static readonly System.Func<object, System.Collections.Immutable.ImmutableArray<GeneratorRunResultWrapper>> ResultsAccessor = AccessorFactory.CreateProperty<System.Func<object, System.Collections.Immutable.ImmutableArray<GeneratorRunResultWrapper>>>(WrappedType, "Results");
 

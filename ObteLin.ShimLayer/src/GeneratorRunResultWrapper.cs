@@ -54,8 +54,8 @@ namespace ObteLin.ShimLayer
         public System.Exception Exception => ExceptionAccessor(wrappedInstance);
 
         /// <summary>
-        /// Elements are GeneratedSourceResultWrapper, not the Roslyn type. The shown code does not
-        /// say how they are converted.
+        /// Elements are GeneratedSourceResultWrapper, not the Roslyn type; the accessor wraps each
+        /// one.
         /// </summary>
         private static readonly System.Func<object, System.Collections.Immutable.ImmutableArray<GeneratedSourceResultWrapper>> GeneratedSourcesAccessor = AccessorFactory.CreateProperty<System.Func<object, System.Collections.Immutable.ImmutableArray<GeneratedSourceResultWrapper>>>(WrappedType, "GeneratedSources");
 

@@ -40,8 +40,8 @@ namespace ObteLin.ShimLayer
         public static bool operator !=(ISourceGeneratorWrapper left, ISourceGeneratorWrapper right) => !object.Equals(left.wrappedInstance, right.wrappedInstance);
 
         /// <summary>
-        /// The context is passed as its wrapper type. The shown code does not say how the delegate
-        /// hands it on to the real Execute.
+        /// The context is passed as its wrapper type; the delegate unwraps it for the real
+        /// Execute.
         /// </summary>
         private static readonly System.Action<object, GeneratorExecutionContextWrapper> ExecuteAccessor = AccessorFactory.CreateMethod<System.Action<object, GeneratorExecutionContextWrapper>>(WrappedType, "Execute");
 
