@@ -65,7 +65,7 @@ public class OperationClassificationTests
     }
 
     [Fact]
-    public void EveryAsAndToAgreesWithRoslynsInterfaceOverB2()
+    public void EveryAsAndToAgreesWithRoslynsInterfaceOverOperationSource()
     {
         foreach (var method in typeof(IOperationShimExtensions).GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name.StartsWith("get_As") || m.Name.StartsWith("To")))
         {
@@ -109,7 +109,7 @@ public class OperationClassificationTests
     }
 
     [Fact]
-    public void EveryWrapperPropertyAndAcceptMatchRoslynOverB2AndItsFlowGraphs()
+    public void EveryWrapperPropertyAndAcceptMatchRoslynOverOperationSourceAndItsFlowGraphs()
     {
         var compared = 0;
         var recorder = new Recorder();
@@ -174,7 +174,7 @@ public class OperationClassificationTests
 public class OperationReferenceTests
 {
     [Fact]
-    public void CallsReferencesAndCreationsReadFromB2()
+    public void CallsReferencesAndCreationsReadFromOperationSource()
     {
         var call = IInvocationOperationWrapper.From(OperationSample.Op<InvocationExpressionSyntax>("M(p, 0, arr, r, o, n, buf, fp, str, disp, xs)"));
         var collection = ICollectionExpressionOperationWrapper.From(OperationSample.Op<CollectionExpressionSyntax>("[1, .. ar2]"));
@@ -198,7 +198,7 @@ public class OperationReferenceTests
 public class OperationValueTests
 {
     [Fact]
-    public void OperatorsConversionsAndStringsReadFromB2()
+    public void OperatorsConversionsAndStringsReadFromOperationSource()
     {
         var multiply = IBinaryOperationWrapper.From(OperationSample.Op<BinaryExpressionSyntax>("p * 2"));
         var conversion = IConversionOperationWrapper.From(OperationSample.Op<CastExpressionSyntax>("(long)p"));
@@ -230,7 +230,7 @@ public class OperationValueTests
 public class OperationStatementTests
 {
     [Fact]
-    public void StatementsAndDeclarationsReadFromB2()
+    public void StatementsAndDeclarationsReadFromOperationSource()
     {
         var tryOp = ITryOperationWrapper.From(OperationSample.Op<TryStatementSyntax>("try { throw new Exception(); } catch (Exception e) when (e != null) { } finally { }"));
         var cases = ISwitchOperationWrapper.From(OperationSample.Compiled.Operation<SwitchStatementSyntax>()).Cases;

@@ -27,7 +27,7 @@ public class SyntaxWrapperTests
     private static T Node<T>(string text) where T : SyntaxNode => SyntaxRoot.Node<T>(node => node.ToString() == text);
 
     [Fact]
-    public void EverySyntaxWrapperMatchesItsNodeTypeOverB1()
+    public void EverySyntaxWrapperMatchesItsNodeTypeOverSyntaxSource()
     {
         var nodes = SyntaxRoot.DescendantNodesAndSelf(descendIntoTrivia: true).ToList();
         var faults = new List<string>();

@@ -16,7 +16,7 @@ public class WrapperContractTests
     internal static readonly Type[] Wrappers = typeof(IWrapper).Assembly.GetExportedTypes()
         .Where(type => type.IsValueType && typeof(IWrapper).IsAssignableFrom(type)).ToArray();
 
-    private static readonly Lazy<List<IOperation>> B2Operations = new(() =>
+    private static readonly Lazy<List<IOperation>> SourceOperations = new(() =>
     {
         var (_, model, root) = TestCompilation.Compile(Corpora.OperationSource);
         return root.DescendantNodesAndSelf().Select(node => model.GetOperation(node)).Where(operation => operation is not null)
@@ -101,13 +101,13 @@ public class WrapperContractTests
     }
 
     [Fact]
-    public void EveryOperationWrapperMatchesItsInterfaceOverB2()
+    public void EveryOperationWrapperMatchesItsInterfaceOverOperationSource()
     {
         var operationWrappers = Wrappers.Where(type => type.Name.EndsWith("OperationWrapper", StringComparison.Ordinal)).ToArray();
         var roslynTypes = typeof(IOperation).Assembly.GetExportedTypes();
         var faults = new List<string>();
         foreach (var wrapper in operationWrappers.Where(type => type.GetMethod("Equals", [typeof(object)]).DeclaringType == type))
-            faults.AddRange(ContractFaults(wrapper, roslynTypes.Single(type => type.Name == wrapper.Name[..^"Wrapper".Length]), B2Operations.Value));
+            faults.AddRange(ContractFaults(wrapper, roslynTypes.Single(type => type.Name == wrapper.Name[..^"Wrapper".Length]), SourceOperations.Value));
 
         Assert.Equal(114, operationWrappers.Count(type => type.GetMethod("Equals", [typeof(object)]).DeclaringType == type));
         Assert.Empty(faults);
@@ -120,7 +120,7 @@ public class WrapperContractTests
         var walker = new Walker();
         var nodes = TestCompilation.Parse(Corpora.SyntaxSource).GetRoot().DescendantNodesAndSelf(descendIntoTrivia: true);
 
-        Assert.Empty(ConversionFaults([.. B2Operations.Value, .. nodes, driver, walker]));
+        Assert.Empty(ConversionFaults([.. SourceOperations.Value, .. nodes, driver, walker]));
     }
 
     private sealed class Walker : OperationWalker;
